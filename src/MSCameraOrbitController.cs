@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public enum ControlState {
+	WaitingForFirstTouch,
+	WaitingForSecondTouch,
+	MovingCharacter,
+	WaitingForMovement,
+	ZoomingCamera,
+	RotatingCamera,
+	WaitingForNoFingers
+}
+
+public enum ConstraintAxis{
+	X,	
+	Y,
+	Z
+}

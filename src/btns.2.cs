@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum btns {Mainmenu, Replay, Next_half}

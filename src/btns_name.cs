@@ -1,0 +1,3 @@
+using UnityEngine;
+
+public enum btns_name {time, Difficulty, Music, Sound}
