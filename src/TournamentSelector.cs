@@ -42,6 +42,7 @@ public class TournamentSelector : MonoBehaviour {
 		p_flage_no = 0;
 		p_flage_no = PlayerPrefs.GetInt("playerteam");
 		op_flage_no = PlayerPrefs.GetInt("oppentsteam");
+		PlayerPrefs.SetInt("player_tournament",p_flage_no);
 		playerflages_guitexture.texture = flages_texture2d[p_flage_no];
 	}
 	//-----

@@ -11,6 +11,7 @@ public class tournament_status : MonoBehaviour {
 	public void Start () {
 		if(PlayerPrefs.GetInt("teamselected") == 1){
 			window_matchwith.active = true;
+			window_matchwith.SendMessage("oponect_team_selection");
 			window_selection_team.active = false;
 		}else{
 			window_matchwith.active = false;
