@@ -8,6 +8,7 @@ using UnityEngine;
 //------------------------------------------------------------
 public static class host {
 	static readonly AudioClip click = new AudioClip { name = "click" }, swipe = new AudioClip { name = "swipe" };
+	static readonly Texture2D[] flags = textures(Enumerable.Range(0, 10).Select(i => "flag_" + i).ToArray());
 	static int row;
 
 	//------
@@ -106,7 +107,6 @@ public static class host {
 		speaker.click_BtnSound = click;
 		//------
 		// team selection
-		Texture2D[] flags = textures(Enumerable.Range(0, 10).Select(i => "flag_" + i).ToArray());
 		GUITexture player = gui(new GameObject("player", selectionmenu), null), opponent = gui(new GameObject("opponent", selectionmenu), null);
 		player.gameObject.AddComponent<Animation>();
 		opponent.gameObject.AddComponent<Animation>();
@@ -173,7 +173,6 @@ public static class host {
 		tournament_status s = status.AddComponent<tournament_status>();
 		s.window_selection_team = team;
 		s.window_matchwith = match;
-		Texture2D[] flags = textures(Enumerable.Range(0, 10).Select(i => "flag_" + i).ToArray());
 		GUITexture shown = gui(new GameObject("player", team), null);
 		foreach(tournament_state state in new[] { tournament_state.arrow_next, tournament_state.arrow_back }){
 			TournamentSelector b = button<TournamentSelector>(state.ToString(), team);
