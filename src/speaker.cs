@@ -15,6 +15,7 @@ public class speaker : MonoBehaviour {
 		// sound manage
 		if(!PlayerPrefs.HasKey("sound")){
 			PlayerPrefs.SetInt("sound", 1);
+			PlayerPrefs.SetInt("Music", 1);
 			GameObject.Find("GameObject").SendMessage("music_on");
 		}
 		if(PlayerPrefs.GetInt("sound")==1)

@@ -36,6 +36,13 @@ public class menus_tests {
 		Assert.Equal((4, 1, 1, 1), (pref("playerteam"), pref("oppentsteam"), pref("sound"), pref("Music")));
 		Assert.True(GameObject.Find("Camera").GetComponent<AudioSource>().isPlaying);
 		Assert.Contains("music plays: menu_music", said);
+		// the speaker's Start may run before the menu buttons'
+		PlayerPrefs.DeleteAll();
+		Engine.load("mainmenu");
+		GameObject.Find("speaker").GetComponent<speaker>().Start();
+		Engine.frame();
+		Assert.Equal(1, PlayerPrefs.GetInt("Music"));
+		Assert.True(GameObject.Find("Camera").GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Fact]
