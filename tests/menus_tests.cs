@@ -41,7 +41,7 @@ public class menus_tests {
 		Engine.load("mainmenu");
 		GameObject.Find("speaker").GetComponent<speaker>().Start();
 		Engine.frame();
-		Assert.Equal(1, PlayerPrefs.GetInt("Music"));
+		Assert.Equal(1, pref("Music"));
 		Assert.True(GameObject.Find("Camera").GetComponent<AudioSource>().isPlaying);
 	}
 
