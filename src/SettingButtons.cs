@@ -133,8 +133,7 @@ public class SettingButtons : MonoBehaviour {
 	// difficulty
 	//------------
 	public void difficulty(){
-		int i;
-		i = PlayerPrefs.GetInt("difficulty");
+		int i = PlayerPrefs.GetInt("difficulty");
 		switch(BtnType){
 		case settingbtns.back:
 			if(i>0)
@@ -158,8 +157,7 @@ public class SettingButtons : MonoBehaviour {
 	// time mode 
 	//----------
 	public void timef(){
-		int i;
-		i = PlayerPrefs.GetInt("time");
+		int i = PlayerPrefs.GetInt("time");
 		switch(BtnType){
 		case settingbtns.back:
 			if(i>0)
