@@ -38,7 +38,7 @@ public class tournament_play_back : MonoBehaviour {
 
 		if (Input.touchCount > 0) {
 			foreach (Touch touch in Input.touches) {
-				if ((touch.phase == TouchPhase.Began)){
+				if (touch.phase == TouchPhase.Began){
 					if (level_guitexture.HitTest(touch.position)) {
 						level_guitexture.texture = level_tex2d[1];
 						btn_sound();
@@ -116,11 +116,8 @@ public class tournament_play_back : MonoBehaviour {
 	}
 
 	public void matchwith () {
-		int current_team = 0;
-    	int random_team = 0;
-    	// get value
-    	current_team = PlayerPrefs.GetInt("player_tournament");
-    	random_team = Random.Range(0,9);
+		int current_team = PlayerPrefs.GetInt("player_tournament");
+    	int random_team = Random.Range(0,9);
     	while(current_team == random_team)
 		{
     		random_team = Random.Range(0,9);
