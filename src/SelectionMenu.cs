@@ -38,7 +38,6 @@ public class SelectionMenu : MonoBehaviour {
 	// startup
 	public void Start () {
 		swipe_sound();
-		p_flage_no = 0;
 		p_flage_no = PlayerPrefs.GetInt("playerteam");
 		op_flage_no = PlayerPrefs.GetInt("oppentsteam");
 		

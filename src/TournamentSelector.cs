@@ -39,7 +39,6 @@ public class TournamentSelector : MonoBehaviour {
 	//------
 	public void Start () {
 		swipe_sound();
-		p_flage_no = 0;
 		p_flage_no = PlayerPrefs.GetInt("playerteam");
 		op_flage_no = PlayerPrefs.GetInt("oppentsteam");
 		PlayerPrefs.SetInt("player_tournament",p_flage_no);
